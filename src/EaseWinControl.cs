@@ -616,11 +616,10 @@ namespace SoltaLor
             {
                 return truncated;
             }
-            // Unlike the other setters, this one does not redraw. The new value takes effect at
-            // the next redraw.
             set
             {
                 truncated = value;
+                this.Update();
             }
         }
 
