@@ -844,23 +844,6 @@ namespace SoltaLor
             b1.txtFont = txtFont;
             b1.topcomment = topcomment;
             b1.bottomcomment = bottomcomment;
-
-            // Rotation acts on the bitmap passed in, not on the image object's settings.
-            switch (rotation)
-            {
-                case Rotation.Clockwise_Zero_Degree:
-                    break;
-                case Rotation.Clockwise_90_Degree:
-                    outputBitmap.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                    break;
-                case Rotation.Clockwise_180_Degree:
-                    outputBitmap.RotateFlip(RotateFlipType.Rotate180FlipNone);
-                    break;
-                case Rotation.Clockwise_270_Degree:
-                    outputBitmap.RotateFlip(RotateFlipType.Rotate270FlipNone);
-                    break;
-            }
-
         }
 
         private String GetPDF417Str(int resolutiondpi, String str)
@@ -907,7 +890,13 @@ namespace SoltaLor
             pdf417img.topcommentleftmargin = (Int32)Math.Round(topcommentleftmargin * resolutiondpi / 1000);
 
             pdf417img.topcommenttopmargin = (Int32)Math.Round(topcommenttopmargin * resolutiondpi / 1000);
+        }
 
+        /// <summary>
+        /// Turns a bitmap once its barcode is drawn, by the Rotation setting.
+        /// </summary>
+        private void RotateBitmap(Bitmap outputBitmap)
+        {
             switch (rotation)
             {
                 case Rotation.Clockwise_Zero_Degree:
@@ -962,21 +951,6 @@ namespace SoltaLor
             datamatriximg.topcommentleftmargin = (Int32)Math.Round(topcommentleftmargin * resolutiondpi / 1000);
 
             datamatriximg.topcommenttopmargin = (Int32)Math.Round(topcommenttopmargin * resolutiondpi / 1000);
-
-            switch (rotation)
-            {
-                case Rotation.Clockwise_Zero_Degree:
-                    break;
-                case Rotation.Clockwise_90_Degree:
-                    outputBitmap.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                    break;
-                case Rotation.Clockwise_180_Degree:
-                    outputBitmap.RotateFlip(RotateFlipType.Rotate180FlipNone);
-                    break;
-                case Rotation.Clockwise_270_Degree:
-                    outputBitmap.RotateFlip(RotateFlipType.Rotate270FlipNone);
-                    break;
-            }
         }
         #endregion
 
@@ -1071,6 +1045,10 @@ namespace SoltaLor
 
             }
 
+            // The screen copy is turned once drawn, before it is painted onto the control.
+            outputGraphic.Dispose();
+            RotateBitmap(outputBitmap);
+
             // Only painting onto the screen is gated. The print bitmap below is rebuilt even when
             // visible is false.
             if (visible == true)
@@ -1078,7 +1056,6 @@ namespace SoltaLor
                 gForm.DrawImage(outputBitmap, this.ClientRectangle);
             }
             outputBitmap.Dispose();
-            outputGraphic.Dispose();
 
             // Print size is the symbol size scaled from 96 dpi with integer division. 150*300/96 =
             // 468 (468.75 truncated) and 240*300/96 = 750.
@@ -1105,8 +1082,6 @@ namespace SoltaLor
             if (symbology == Symbology.PDF417)
             {
                 PDF417Image pdf417img2 = new PDF417Image();
-                // The picture is passed by ref, so rotation is applied to the field's bitmap
-                // itself.
                 InitPDF417Img(ref picture, ref pdf417img2, encodebinarystr, resolutiondpi, symbolWidth, symbolHeight);
                 pdf417img2.DrawPDF417(ref outputGraphic2);
 
@@ -1126,6 +1101,7 @@ namespace SoltaLor
 
             }
             outputGraphic2.Dispose();
+            RotateBitmap(picture);
         }
         #endregion
 
