@@ -70,7 +70,7 @@ namespace SoltaLor
         /// Symbology
         /// </summary>
         [Bindable(true), Category("Barcode"),
-         DefaultValue(Symbology.Code39),
+         DefaultValue(Symbology.DataMatix),
          Description("Select Barcode Symbology")
          ]
         public Symbology SymbologyID
@@ -769,8 +769,10 @@ namespace SoltaLor
 
             // Draw the barcode
             this.Update();
-            Graphics g = this.CreateGraphics();
-            Draw_Barcode(g);
+            using (Graphics g = this.CreateGraphics())
+            {
+                Draw_Barcode(g);
+            }
         }
 
         /// <summary>
@@ -1014,13 +1016,13 @@ namespace SoltaLor
             {
                 LinearEncoder b1 = new LinearEncoder();
                 b1.narrowratio = this.ratio;
-                if ((symbology == Symbology.NOBARCODE) || (symbology == Symbology.Code25) || (symbology == Symbology.I25) || (symbology == Symbology.Codabar))
+                if ((symbology == Symbology.NOBARCODE) || (symbology == Symbology.Code39) || (symbology == Symbology.Code25) || (symbology == Symbology.I25) || (symbology == Symbology.Codabar))
                 {
                     ;
                 }
                 else
                 {
-                    // For every symbology except the four above, this overwrites the field itself,
+                    // For every symbology except the five above, this overwrites the field itself,
                     // so a false set through AddCheckDigit is replaced by true on the next redraw
                     // and the getter then returns true.
                     addcheckdigit = true;
@@ -1121,8 +1123,10 @@ namespace SoltaLor
         /// </summary>
         private void EaseLinear_Resize(object sender, System.EventArgs e)
         {
-            Graphics g = this.CreateGraphics();
-            Draw_Barcode(g);
+            using (Graphics g = this.CreateGraphics())
+            {
+                Draw_Barcode(g);
+            }
 
         }
 
@@ -1133,8 +1137,10 @@ namespace SoltaLor
         /// </summary>
         private void Update()
         {
-            Graphics g = this.CreateGraphics();
-            Draw_Barcode(g);
+            using (Graphics g = this.CreateGraphics())
+            {
+                Draw_Barcode(g);
+            }
         }
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using BriraLio.Encoder;
 using Xunit;
 
@@ -7,16 +8,20 @@ namespace SoltaLor.Tests
     public class LinearTests
     {
         [Theory]
-        [InlineData(Symbology.Code39, "code-39", "CODE-39P")]
-        [InlineData(Symbology.I25, "1234567890", "012345678905")]
-        [InlineData(Symbology.Codabar, "1234", "12346")]
-        public void PictureDecodesToTextWithCheckCharacter(Symbology symbology, String text, String expected)
+        [InlineData(Symbology.Code39, "code-39", true, "CODE-39P")]
+        [InlineData(Symbology.Code39, "code-39", false, "CODE-39")]
+        [InlineData(Symbology.I25, "1234567890", true, "012345678905")]
+        [InlineData(Symbology.Codabar, "1234", true, "12346")]
+        public void PictureDecodesToTextWithCheckCharacter(Symbology symbology, String text, Boolean addCheckDigit, String expected)
         {
             using (EaseWinControl control = new EaseWinControl())
             {
                 control.SymbologyID = symbology;
+                control.AddCheckDigit = addCheckDigit;
                 control.TextToEncode = text;
                 Assert.Equal(expected, Symbols.Decode(control.Picture));
+                // The designer keeps a symbology that differs from the control's own default.
+                Assert.True(TypeDescriptor.GetProperties(control)["SymbologyID"].ShouldSerializeValue(control));
             }
         }
 
