@@ -62,7 +62,7 @@ namespace SoltaLor
         private Boolean truncated = false;
         private EncodationMode encodationmode = EncodationMode.E_AUTO;
         private DataMatrixSize datamatrixsize = DataMatrixSize.SIZE_AUTO;
-        private byte datamatrixmodulesize = (byte)23;
+        private byte datamatrixmodulesize = 23;
         private Boolean binaryEncode = true;
 
         #region Public Properties
@@ -877,8 +877,8 @@ namespace SoltaLor
             pdf417img.bottomcomment = bottomcomment;
             pdf417img.topcomment = topcomment;
             // Default module width 10 and height 30 at 300 dpi give 3 and 9 pixels.
-            pdf417img.moduleheight = (Int32)Math.Round((double)(moduleheight * resolutiondpi) / (double)(1000));
-            pdf417img.modulewidth = (Int32)Math.Round((double)(modulewidth * resolutiondpi) / (double)(1000));
+            pdf417img.moduleheight = (Int32)Math.Round(moduleheight * resolutiondpi / 1000);
+            pdf417img.modulewidth = (Int32)Math.Round(modulewidth * resolutiondpi / 1000);
             pdf417img.symbolheight = this.ClientRectangle.Height * resolutiondpi / 96;
             pdf417img.symbolwidth = this.ClientRectangle.Width * resolutiondpi / 96;
             pdf417img.bottomcommentbottommargin = (Int32)Math.Round(bottomcommentbottommargin * resolutiondpi / 1000);
@@ -939,8 +939,8 @@ namespace SoltaLor
 
             // The module is square: width and height both come from the single byte setting. 23 at
             // 300 dpi gives round(6.9)=7, and at 96 dpi round(2.208)=2.
-            datamatriximg.moduleheight = (Int32)Math.Round((double)(datamatrixmodulesize * resolutiondpi) / (double)(1000));
-            datamatriximg.modulewidth = (Int32)Math.Round((double)(datamatrixmodulesize * resolutiondpi) / (double)(1000));
+            datamatriximg.moduleheight = (Int32)Math.Round(datamatrixmodulesize * resolutiondpi / 1000.0);
+            datamatriximg.modulewidth = (Int32)Math.Round(datamatrixmodulesize * resolutiondpi / 1000.0);
             datamatriximg.symbolheight = this.ClientRectangle.Height * resolutiondpi / 96;
             datamatriximg.symbolwidth = this.ClientRectangle.Width * resolutiondpi / 96;
             datamatriximg.bottomcommentbottommargin = (Int32)Math.Round(bottomcommentbottommargin * resolutiondpi / 1000);
@@ -1016,11 +1016,7 @@ namespace SoltaLor
             {
                 LinearEncoder b1 = new LinearEncoder();
                 b1.narrowratio = this.ratio;
-                if ((symbology == Symbology.NOBARCODE) || (symbology == Symbology.Code39) || (symbology == Symbology.Code25) || (symbology == Symbology.I25) || (symbology == Symbology.Codabar))
-                {
-                    ;
-                }
-                else
+                if (!((symbology == Symbology.NOBARCODE) || (symbology == Symbology.Code39) || (symbology == Symbology.Code25) || (symbology == Symbology.I25) || (symbology == Symbology.Codabar)))
                 {
                     // For every symbology except the five above, this overwrites the field itself,
                     // so a false set through AddCheckDigit is replaced by true on the next redraw
@@ -1028,16 +1024,12 @@ namespace SoltaLor
                     addcheckdigit = true;
                 }
 
-                // The encoder, symbology and check-digit flag are captured into locals before the
-                // call. Encoding receives whatever addcheckdigit holds after the override above.
-                LinearEncoder b2 = b1;
-                Symbology symbology2 = symbology;
-                Boolean addcheckdigit2 = addcheckdigit;
+                // Encoding receives whatever addcheckdigit holds after the override above.
                 String reserved = null;
                 String reserved1 = null;
                 // str is passed by ref, so whatever Encoding leaves in it is what both the screen
                 // and the print images show as text.
-                encodebinarystr = b2.Encoding((int)symbology2, ref str, addcheckdigit2, out checkStr, out reserved, out reserved1);
+                encodebinarystr = b1.Encoding((int)symbology, ref str, addcheckdigit, out checkStr, out reserved, out reserved1);
 
                 LinearImage linearimg = new LinearImage();
                 // The 96 dpi arguments make the screen image use screen-pixel lengths. The print
@@ -1076,7 +1068,7 @@ namespace SoltaLor
             picture = new Bitmap(symbolWidth, symbolHeight);
             // Marking the bitmap with the target dpi keeps its physical size equal to the screen
             // copy: 750 px at 300 dpi and 240 px at 96 dpi are both 2.5 inches.
-            picture.SetResolution((float)resolutiondpi, (float)resolutiondpi);
+            picture.SetResolution(resolutiondpi, resolutiondpi);
             Graphics outputGraphic2 = Graphics.FromImage(picture);
 
             // Same branch order as the screen drawing, so each symbology lands in the same branch
@@ -1114,8 +1106,7 @@ namespace SoltaLor
         /// </summary>
         protected override void OnPaint(PaintEventArgs pe)
         {
-            Graphics g = pe.Graphics;
-            Draw_Barcode(g);
+            Draw_Barcode(pe.Graphics);
         }
         /// <summary>
         /// A resize changes ClientRectangle, which sets both the screen copy size and the scaled
