@@ -792,60 +792,60 @@ namespace SoltaLor
         {
             this.Name = "EaseWinControl";
             this.Size = new System.Drawing.Size(240, 150);
-            this.Resize += new System.EventHandler(this.EaseLinear_Resize);
+            this.Resize += new System.EventHandler(this.EaseWinControl_Resize);
 
         }
         #region Internal Functions
 
-        private void InitLinearImg(ref Bitmap outputBitmap, ref LinearImage b1, String checkStr, String str, String encodebinarystr, int resolutiondpi, int width, int height)
+        private void InitLinearImg(ref Bitmap outputBitmap, ref LinearImage linearimg, String checkStr, String str, String encodebinarystr, int resolutiondpi, int width, int height)
         {
-            b1.encodestr = str;
+            linearimg.encodestr = str;
             // Symbol size comes from the client rectangle scaled to the target dpi, not from the
             // width and height arguments. At 96 dpi it equals the client size.
-            b1.symbolwidth = this.ClientRectangle.Width * resolutiondpi / 96;
-            b1.symbolheight = this.ClientRectangle.Height * resolutiondpi / 96;
-            b1.encodebinarystr = encodebinarystr;
+            linearimg.symbolwidth = this.ClientRectangle.Width * resolutiondpi / 96;
+            linearimg.symbolheight = this.ClientRectangle.Height * resolutiondpi / 96;
+            linearimg.encodebinarystr = encodebinarystr;
 
             // Lengths are scaled by dpi/1000. The narrow bar is clamped to at least 1 pixel, e.g.
             // 1 at 96 dpi gives round(0.096)=0, which becomes 1.
             if ((Int32)Math.Round(narrowbarwidth * resolutiondpi / 1000) >= 1)
             {
-                b1.narrowbarwidth = (Int32)Math.Round(narrowbarwidth * resolutiondpi / 1000);
+                linearimg.narrowbarwidth = (Int32)Math.Round(narrowbarwidth * resolutiondpi / 1000);
             }
             else
             {
-                b1.narrowbarwidth = 1;
+                linearimg.narrowbarwidth = 1;
             }
 
-            b1.barheight = (Int32)Math.Round(barheight * resolutiondpi / 1000);
+            linearimg.barheight = (Int32)Math.Round(barheight * resolutiondpi / 1000);
 
-            b1.leftmargin = (Int32)Math.Round(leftmargin * resolutiondpi / 1000);
+            linearimg.leftmargin = (Int32)Math.Round(leftmargin * resolutiondpi / 1000);
 
-            b1.topmargin = (Int32)Math.Round(topmargin * resolutiondpi / 1000);
+            linearimg.topmargin = (Int32)Math.Round(topmargin * resolutiondpi / 1000);
 
             // Divided by 10000 rather than 1000, so the same value yields a tenth of the pixels:
             // 100 at 300 dpi gives 3.
-            b1.textmargin = (Int32)Math.Round(textmargin * resolutiondpi / 10000);
+            linearimg.textmargin = (Int32)Math.Round(textmargin * resolutiondpi / 10000);
 
-            b1.topcommentleftmargin = (Int32)Math.Round(topcommentleftmargin * resolutiondpi / 1000);
+            linearimg.topcommentleftmargin = (Int32)Math.Round(topcommentleftmargin * resolutiondpi / 1000);
 
-            b1.topcommenttopmargin = (Int32)Math.Round(topcommenttopmargin * resolutiondpi / 1000);
+            linearimg.topcommenttopmargin = (Int32)Math.Round(topcommenttopmargin * resolutiondpi / 1000);
 
             // Also divided by 10000, unlike the bottom comment's bottom margin on the next line.
-            b1.bottomcommentleftmargin = (Int32)Math.Round(bottomcommentleftmargin * resolutiondpi / 10000);
+            linearimg.bottomcommentleftmargin = (Int32)Math.Round(bottomcommentleftmargin * resolutiondpi / 10000);
 
-            b1.bottomcommentbottommargin = (Int32)Math.Round(bottomcommentbottommargin * resolutiondpi / 1000);
+            linearimg.bottomcommentbottommargin = (Int32)Math.Round(bottomcommentbottommargin * resolutiondpi / 1000);
 
-            b1.forecolor = forecolor;
-            b1.backcolor = backcolor;
+            linearimg.forecolor = forecolor;
+            linearimg.backcolor = backcolor;
             // The image receives the symbology as its numeric enum value.
-            b1.symbology = (int)symbology;
-            b1.checkstr = checkStr;
-            b1.addcheckdigittotext = addcheckdigittotext;
-            b1.showtext = showtext;
-            b1.txtFont = txtFont;
-            b1.topcomment = topcomment;
-            b1.bottomcomment = bottomcomment;
+            linearimg.symbology = (int)symbology;
+            linearimg.checkstr = checkStr;
+            linearimg.addcheckdigittotext = addcheckdigittotext;
+            linearimg.showtext = showtext;
+            linearimg.txtFont = txtFont;
+            linearimg.topcomment = topcomment;
+            linearimg.bottomcomment = bottomcomment;
         }
 
         private String GetPDF417Str(int resolutiondpi, String str)
@@ -1014,8 +1014,8 @@ namespace SoltaLor
             // For 1D Barcode
             else if ((int)symbology < 20)
             {
-                LinearEncoder b1 = new LinearEncoder();
-                b1.narrowratio = this.ratio;
+                LinearEncoder linearencoder = new LinearEncoder();
+                linearencoder.narrowratio = this.ratio;
                 if (!((symbology == Symbology.NOBARCODE) || (symbology == Symbology.Code39) || (symbology == Symbology.Code25) || (symbology == Symbology.I25) || (symbology == Symbology.Codabar)))
                 {
                     // For every symbology except the five above, this overwrites the field itself,
@@ -1029,7 +1029,7 @@ namespace SoltaLor
                 String reserved1 = null;
                 // str is passed by ref, so whatever Encoding leaves in it is what both the screen
                 // and the print images show as text.
-                encodebinarystr = b1.Encoding((int)symbology, ref str, addcheckdigit, out checkStr, out reserved, out reserved1);
+                encodebinarystr = linearencoder.Encoding((int)symbology, ref str, addcheckdigit, out checkStr, out reserved, out reserved1);
 
                 LinearImage linearimg = new LinearImage();
                 // The 96 dpi arguments make the screen image use screen-pixel lengths. The print
@@ -1112,7 +1112,7 @@ namespace SoltaLor
         /// A resize changes ClientRectangle, which sets both the screen copy size and the scaled
         /// symbol size.
         /// </summary>
-        private void EaseLinear_Resize(object sender, System.EventArgs e)
+        private void EaseWinControl_Resize(object sender, System.EventArgs e)
         {
             using (Graphics g = this.CreateGraphics())
             {
